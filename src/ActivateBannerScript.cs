@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class ActivateBannerScript : MonoBehaviour {
+	
+	public PackedSprite banner;
+	
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	public void Activate () {
+	}
+	
+	public void Deactivate() {
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class AddCoinsScript : MonoBehaviour {
+	
+	public void Add() {
+		DallaVo.CurrencyManager.AddCurrency(1000);
+	}
+	
+}

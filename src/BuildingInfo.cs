@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class BuildingInfo {
+	
+	public int height, type;
+	
+}

@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class ClusterRightScript : MonoBehaviour {
+	
+	public float descentSpeed;
+	private float moveDown;
+	
+	// Update is called once per frame
+	void Update () {
+		moveDown = descentSpeed * Time.deltaTime;
+	
+		transform.Translate(0,-moveDown,0);
+		
+		if(transform.position.y < -320) {
+			Camera.mainCamera.GetComponent<GUIScript>().NoMissBonusHit();
+			
+			Instantiate(Resources.Load("Explosion"),  gameObject.transform.position, Quaternion.identity);
+			
+			
+			Destroy(gameObject);
+		}
+	}
+}

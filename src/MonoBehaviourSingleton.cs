@@ -1,0 +1,33 @@
+using UnityEngine;
+
+public class MonoBehaviourSingleton : MonoBehaviour
+{
+    private static MonoBehaviourSingleton mInstance = null;
+	
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+	
+    public static MonoBehaviourSingleton Instance
+    {
+        get
+        {
+            if(mInstance == null)
+            {
+                mInstance = new GameObject("MonoBehaviourSingleton_ClassContainer").AddComponent<MonoBehaviourSingleton>();
+            }
+            return mInstance;
+        }
+    }
+
+    void Awake()
+    {
+        DontDestroyOnLoad(this);
+    }
+}

@@ -42,7 +42,7 @@ public class PanelObjectScript : MonoBehaviour {
 		popupManager.Dismiss();
 		
 		if(gameOver){
-			panelMang.BringIn("Game over panel");
+			panelMang.BringIn("Game over Panel");
 		}
 		else{
 			panelMang.BringIn("Next Level panel");
@@ -83,7 +83,7 @@ public class PanelObjectScript : MonoBehaviour {
 	public void LeaderboardBack(){
 		panelMang.Dismiss();
 		if(gameOver){
-			panelMang.BringIn("Game over panel");
+			panelMang.BringIn("Game over Panel");
 		}
 		else{
 			panelMang.BringIn("Next Level panel");

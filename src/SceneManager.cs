@@ -33,6 +33,7 @@ public class SceneManager : MonoBehaviour
     public SpriteText busterQuantity;
     public SpriteText missileQuantity;
     public GameObject scrollViewScripts;
+    private int gameOverScore;
 
 	void GetNumberOfBuilding()
 	{
@@ -211,20 +212,9 @@ public class SceneManager : MonoBehaviour
 
         int score = Camera.mainCamera.GetComponent<GUIScript>().TotalScore();
 
-
-
-        EtceteraAndroidManager.promptFinishedWithTextEvent +=  ( alias ) => 
-		{
-            if (alias == null)
-            {
-                alias = "Player";
-                
-            }
-            scrollViewScripts.GetComponent<PopulateScrollViewScript>().Refresh(score, alias);
-            Debug.Log("Reporting Local Score");
-            
-
-		};
+        gameOverScore = score;
+        EtceteraAndroidManager.promptFinishedWithTextEvent -= PromptFinished;
+        EtceteraAndroidManager.promptFinishedWithTextEvent += PromptFinished;
         // top 10
         if (score > PlayerPrefs.GetInt("entryScore9"))
         {
@@ -239,6 +229,22 @@ public class SceneManager : MonoBehaviour
         }
 
 	}
+
+    void PromptFinished(string alias)
+    {
+        if (alias == null)
+        {
+            alias = "Player";
+            
+        }
+        scrollViewScripts.GetComponent<PopulateScrollViewScript>().Refresh(gameOverScore, alias);
+        Debug.Log("Reporting Local Score");
+    }
+
+    void OnDestroy()
+    {
+        EtceteraAndroidManager.promptFinishedWithTextEvent -= PromptFinished;
+    }
 
 	public void NextLevel()
 	{

@@ -48,7 +48,7 @@ public class TwitterObjectScript : MonoBehaviour
     void Start()
     {
 
-        TestConnection();
+        StartCoroutine(TestConnection());
         inGame = false;
         mustPostMessage = false;
         loadingShiz = false;

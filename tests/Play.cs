@@ -1,8 +1,10 @@
-// Each test is a new install of the game: its own PERSISTENT_DATA_PATH, and the engine and the scripts'
-// static caches as a new process has them. Restart() is the application started again on the same device.
+// A test plays the game as a player does, through the host's own levels and commands (example/). Each test
+// is a new install: its own PERSISTENT_DATA_PATH, and the engine and the scripts' static caches as a new
+// process has them. Restart() is the application started again on the same device.
 using System;
 using System.Collections;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -28,6 +30,66 @@ public sealed class Play : IDisposable {
 		Engine.Reset();
 		typeof(DallaVo.CurrencyManager).GetField("retrievedCurrency", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
 		((Hashtable)typeof(DallaVo.ShopController).GetField("items", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(DallaVo.ShopController.Instance)).Clear();
+		UnityEngine.Random.seed = 1;
+		Levels.Register();
+		Application.LoadLevel("Menu");
+		Do("frames 1");
+	}
+
+	public void Do(params string[] commands) {
+		foreach (string command in commands) {
+			Commands.Execute(command);
+		}
+	}
+
+	// From the menu through Loading to a started Game level.
+	public void ToGame() {
+		Do("tap Flurry Play", "frames 3");
+	}
+
+	// The first tap starts the plane.
+	public void Fly() {
+		Do("tap Camera normalBomb", "frames 1");
+	}
+
+	// Completes the level, then brings in the next one and starts the plane.
+	public void NextLevel() {
+		Do("tap SceneManager NextLevel", "tap SceneManager NextLevelButton", "frames 1");
+		Fly();
+	}
+
+	public GameObject Find(string name) {
+		return GameObject.Find(name);
+	}
+
+	public T Get<T>(string name) {
+		return Find(name).GetComponent<T>();
+	}
+
+	public string Text(string label) {
+		return Get<SpriteText>(label).Text;
+	}
+
+	public Vector3 Plane {
+		get { return Find("Plane Object").transform.position; }
+	}
+
+	public GameObject[] Blocks {
+		get { return GameObject.FindGameObjectsWithTag("BuildingMiddle"); }
+	}
+
+	// Runs frames until the condition holds; fails past the limit.
+	public void Until(Func<bool> condition, int limit = 2000) {
+		for (int frames = 0; !condition(); frames++) {
+			Assert.True(frames < limit, "not reached in " + limit + " frames");
+			Engine.Frame();
+		}
+	}
+
+	// Drops a bomb when the flying plane comes over x.
+	public void BombOver(float x) {
+		Until(() => Math.Abs(Plane.x - x) < 7);
+		Do("tap Camera normalBomb", "frames 1");
 	}
 
 	public void Dispose() {

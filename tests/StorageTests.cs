@@ -1,5 +1,6 @@
 // Job 24: the storage library (src/DallaVo, Settings, Singleton, MonoBehaviourSingleton).
 using System.Collections;
+using System.IO;
 using DallaVo;
 using UnityEngine;
 using Xunit;
@@ -18,6 +19,14 @@ public class StorageTests {
 			Settings.incrementPlayCount();
 			Settings.incrementPlayCount();
 			Settings.leaderboardIndex = 2;
+			Hashtable table = new Hashtable();
+			table["best"] = 5000;
+			DataAccess.setHashTable("Scores", table);
+			Assert.True(File.Exists(Path.Combine(Application.persistentDataPath, "Scores.txt")));
+			DataAccess.setSecureHashTable("Secure", table);
+			MonoBehaviourSingleton singleton = MonoBehaviourSingleton.Instance;
+			play.ToGame();
+			Assert.True(singleton == MonoBehaviourSingleton.Instance);
 			PlayerPrefs.Save();
 			play.Restart();
 
@@ -32,6 +41,9 @@ public class StorageTests {
 			Assert.Equal(2, Settings.playCount);
 			Assert.Equal(2, Settings.leaderboardIndex);
 			Assert.False(Settings.userRatedApp);
+			Assert.Equal(5000, DataAccess.getHashTable("Scores")["best"]);
+			Assert.Equal(5000, DataAccess.getSecureHashTable("Secure")["best"]);
+			Assert.Null(DataAccess.getSecureHashTable("Unset"));
 		}
 	}
 

@@ -132,12 +132,25 @@ namespace DallaVo {
 		
 		public static bool setSecureObject(string key, object value)
 		{
+			MemoryStream stream = new MemoryStream();
+			BinaryFormatter bFormatter = new BinaryFormatter();
+			bFormatter.Binder = new VersionDeserializationBinder();
+			bFormatter.Serialize(stream, value);
+			PlayerPrefs.SetString(key, System.Convert.ToBase64String(stream.ToArray()));
 			return true;
 		}
 
 		public static object getSecureObject(string key)
 		{
-			return null;
+			string data = PlayerPrefs.GetString(key);
+			if (string.IsNullOrEmpty(data))
+			{
+				return null;
+			}
+			
+			BinaryFormatter bFormatter = new BinaryFormatter();
+			bFormatter.Binder = new VersionDeserializationBinder();
+			return bFormatter.Deserialize(new MemoryStream(System.Convert.FromBase64String(data)));
 		}
 		
 		public static string serializedFilePath(string key)

@@ -9,7 +9,7 @@ namespace DallaVo {
 		private static object _lock = new object ();
 	    public static string privateDirectory()
 	    {
-	       	return string.Empty;
+	       	return Application.persistentDataPath;
 	    }
 		
 		public static string GetiPhoneDocumentsPath()

@@ -96,6 +96,7 @@ namespace UnityEngine {
 		}
 
 		public T GetComponent<T>() {
+			Alive();
 			foreach (Component component in components) {
 				if (component is T) {
 					return (T)(object)component;
@@ -105,11 +106,20 @@ namespace UnityEngine {
 		}
 
 		public Component GetComponent(Type type) {
+			Alive();
 			return components.Find(component => type.IsInstanceOfType(component));
 		}
 
 		public Component GetComponent(string type) {
+			Alive();
 			return components.Find(component => component.GetType().Name == type);
+		}
+
+		// As in Unity, a destroyed object's components cannot be reached.
+		void Alive() {
+			if (destroyed) {
+				throw new MissingReferenceException("The object of type 'GameObject' has been destroyed but you are still trying to access it: " + name);
+			}
 		}
 
 		public bool CompareTag(string tag) {
@@ -141,6 +151,11 @@ namespace UnityEngine {
 
 		public static GameObject FindGameObjectWithTag(string tag) {
 			return Engine.scene.Find(go => go.active && go.tag == tag);
+		}
+	}
+
+	public class MissingReferenceException : Exception {
+		public MissingReferenceException(string message) : base(message) {
 		}
 	}
 

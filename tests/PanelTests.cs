@@ -1,4 +1,5 @@
 // Jobs 15 and 16: the panels between results, shops and leaderboards; the sound toggle.
+using UnityEngine;
 using Xunit;
 
 public class PanelTests {
@@ -25,6 +26,26 @@ public class PanelTests {
 			Assert.True(gameOver.IsBroughtIn);
 			play.Do("tap Panels FromGameOver", "tap ClosePopupIngame GameOver");
 			Assert.True(gameOver.IsBroughtIn);
+			play.Do("tap GliderShop UK");
+			Assert.True(play.Get<UIPanel>("Glider Panel").IsBroughtIn);
+			play.Do("tap ClosePopup Close");
+			Assert.False(play.Get<UIPanel>("Glider Panel").IsBroughtIn);
+		}
+	}
+
+	[Fact]
+	public void TheSoundToggleShowsTheStoredStateAndFlipsIt() {
+		using (Play play = new Play()) {
+			Assert.Equal(1, play.Get<UIStateToggleBtn>("Sound").StateNum);
+			play.Do("tap Sound ChangeState");
+			Assert.Equal(1, PlayerPrefs.GetInt("sound_on"));
+			Assert.Equal(1, AudioListener.volume);
+			play.Do("tap Sound ChangeState");
+			Assert.Equal(0, AudioListener.volume);
+			play.Do("tap Sound ChangeState");
+			PlayerPrefs.Save();
+			play.Restart();
+			Assert.Equal(0, play.Get<UIStateToggleBtn>("Sound").StateNum);
 		}
 	}
 }

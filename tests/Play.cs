@@ -52,10 +52,9 @@ public sealed class Play : IDisposable {
 		Do("tap Camera normalBomb", "frames 1");
 	}
 
-	// Completes the level, then brings in the next one and starts the plane.
+	// Completes the level and brings in the next one.
 	public void NextLevel() {
 		Do("tap SceneManager NextLevel", "tap SceneManager NextLevelButton", "frames 1");
-		Fly();
 	}
 
 	public GameObject Find(string name) {
@@ -76,6 +75,15 @@ public sealed class Play : IDisposable {
 
 	public GameObject[] Blocks {
 		get { return GameObject.FindGameObjectsWithTag("BuildingMiddle"); }
+	}
+
+	public GameObject[] Stars {
+		get { return GameObject.FindGameObjectsWithTag("Star").OrderBy(star => star.transform.position.x).ToArray(); }
+	}
+
+	// The top block of the column at x.
+	public GameObject Top(float x) {
+		return Blocks.Where(block => block.transform.position.x == x).OrderBy(block => block.transform.position.y).Last();
 	}
 
 	// Runs frames until the condition holds; fails past the limit.

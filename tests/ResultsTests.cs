@@ -5,6 +5,46 @@ using Xunit;
 
 public class ResultsTests {
 	[Fact]
+	public void ACompletedLevelShowsItsResultsCreditsCoinsAndLeadsToTheNext() {
+		using (Play play = new Play()) {
+			play.ToGame();
+			play.Fly();
+			play.Do("tap SceneManager NextLevel");
+			Assert.True(play.Get<UIPanel>("Next Level panel").IsBroughtIn);
+			Assert.NotNull(play.Find("Level Complete Title"));
+			Assert.Null(play.Find("Bonus Complete Title"));
+			Assert.Equal(1, play.Get<PackedSprite>("Level Units").GetCurAnim().index);
+			Assert.Equal("1000", play.Text("Level No Miss Bonus"));
+			Assert.Equal("2000", play.Text("Level Total"));
+			Assert.Equal("2", play.Text("Level Coins"));
+			Assert.Equal(2, CurrencyManager.GetCurrency());
+			Assert.Contains("Sound: level complete", play.Log);
+			play.Do("tap SceneManager NextLevelButton", "frames 1");
+			Assert.True(play.Get<UIPanel>("In Game Panel").IsBroughtIn);
+			Assert.Equal(5, play.Stars.Length);
+		}
+	}
+
+	[Fact]
+	public void AReplayedLevelCreditsOnlyTheCoinsAboveTheLastCredit() {
+		using (Play play = new Play()) {
+			play.ToGame();
+			play.Fly();
+			play.NextLevel();
+			play.Fly();
+			play.NextLevel();
+			Assert.Equal(4, CurrencyManager.GetCurrency());
+			play.Do("tap SceneManager PlaneDestroyed");
+			Assert.Equal("4", play.Text("Game Over Coins"));
+			Assert.Equal(6, CurrencyManager.GetCurrency());
+			play.Do("tap SceneObject ReplayLevel", "frames 1", "tap SceneManager NextLevel");
+			Assert.Equal("4000", play.Text("Level Total"));
+			Assert.Equal("0", play.Text("Level Coins"));
+			Assert.Equal(6, CurrencyManager.GetCurrency());
+		}
+	}
+
+	[Fact]
 	public void APlaneLeftFlyingCrashesAndTheGameIsOver() {
 		using (Play play = new Play()) {
 			play.ToGame();
@@ -43,6 +83,40 @@ public class ResultsTests {
 			Assert.Equal("1. Ann     2000", play.Text("Local 1"));
 			Assert.Equal("2. Bartholome..     2000", play.Text("Local 2"));
 			Assert.Equal("3.      0", play.Text("Local 3"));
+		}
+	}
+
+	[Fact]
+	public void ANewScoreTakesTheHighestPlaceItBeatsBelowTiesAndTheTenthFallsOff() {
+		using (Play play = new Play()) {
+			play.ToGame();
+			PopulateScrollViewScript table = play.Get<PopulateScrollViewScript>("Local Scores");
+			for (int score = 100; score >= 10; score -= 10) {
+				table.Refresh(score, "P" + score);
+			}
+			table.Refresh(75, "Eve");
+			table.Refresh(50, "Tie");
+			table.Refresh(5, "Low");
+			Assert.Equal("4. Eve     75", play.Text("Local 4"));
+			Assert.Equal("7. P50     50", play.Text("Local 7"));
+			Assert.Equal("8. Tie     50", play.Text("Local 8"));
+			Assert.Equal("10. P30     30", play.Text("Local 10"));
+			Assert.Equal(0, PlayerPrefs.GetInt("entryScore10"));
+		}
+	}
+
+	[Fact]
+	public void GlobalScoresFillTheListAndTheServiceAnswers() {
+		using (Play play = new Play()) {
+			play.ToGame();
+			play.Do("tap SceneManager PlaneDestroyed", "tap Leaderboards Global");
+			Assert.Equal("1. Player\t2000", play.Get<UIListItemContainer>("Global 1").GetTextElement("TextThing").Text);
+			Assert.Null(play.Find("Local 1"));
+			play.Do("tap OpenFeint OpenDashboard", "tap OpenFeint DashboardWithLeaderboard", "tap OpenFeint OpenLeaderboards", "tap OpenFeint OpenAchievements");
+			Assert.Contains("OpenFeint: dashboard\nOpenFeint: dashboard with leaderboard YOUR_LEADERBOARD_ID\nOpenFeint: leaderboards\nOpenFeint: achievements", play.Log);
+			play.Do("tap OpenFeint UnlockAchievement 3", "tap OpenFeint IsAchievementUnlocked 3", "tap OpenFeint IsAchievementUnlocked 4", "tap OpenFeint GetAchievements");
+			Assert.Contains("Achievement 915212 unlocked True\nOpenFeint notification: Achievement 915212 unlocked False", play.Log);
+			Assert.Contains("You have 1 locked and 1 unlocked achivements", play.Log);
 		}
 	}
 }

@@ -17,4 +17,30 @@ public class SharingTests {
 			Assert.Equal(2, play.Log.Split("Tweet: Blow up").Length - 1);
 		}
 	}
+
+	[Fact]
+	public void FacebookLogsInWhenNeededThenPosts() {
+		using (Play play = new Play()) {
+			play.Do("tap Facebook Post", "frames 2");
+			Assert.Contains("Facebook login dialog\nFacebook post: Drop bombs", play.Log);
+			Assert.Contains("Alert: Facebook Post - Successful!", play.Log);
+			play.ToGame();
+			play.Do("tap SceneManager PlaneDestroyed", "tap Facebook PostInGame");
+			Assert.Contains("Facebook post: I scored 2000 on", play.Log);
+			Assert.Equal(2, play.Log.Split("Facebook login dialog").Length);
+		}
+	}
+
+	[Fact]
+	public void EmailsAndMoreGamesAreShown() {
+		using (Play play = new Play()) {
+			play.Do("tap Email ShareEmail", "tap Email FeedBack", "tap MoreGames Show");
+			Assert.Contains("Email to Your friend here!: Get FREE Paper Glider Bomber for Android!", play.Log);
+			Assert.Contains("Email to support@studio.example: Paper Glider Bomber feedback", play.Log);
+			Assert.Contains("Web view: Games by DallaVo http://market.android.com/search?q=Dallavo", play.Log);
+			play.ToGame();
+			play.Do("tap SceneManager PlaneDestroyed", "tap Email InGameEmail");
+			Assert.Contains("Email to Your friend here!: I scored 2000 on", play.Log);
+		}
+	}
 }

@@ -35,10 +35,6 @@ namespace UnityEngine {
 		public static Vector3 operator *(Vector3 a, float d) {
 			return new Vector3(a.x * d, a.y * d, a.z * d);
 		}
-
-		public override string ToString() {
-			return "(" + x + ", " + y + ", " + z + ")";
-		}
 	}
 
 	public struct Quaternion {
@@ -59,7 +55,7 @@ namespace UnityEngine {
 	}
 
 	public struct Rect {
-		public float xMin, xMax, yMin, yMax;
+		public float xMin, xMax;
 	}
 
 	public static class Mathf {

@@ -18,8 +18,9 @@ public static class Commands {
 				Tap(words);
 				break;
 			case "text":
-				GameObject label = GameObject.Find(string.Join(" ", words, 1, words.Length - 1));
-				Console.WriteLine(label == null || label.GetComponent<SpriteText>() == null ? "no such label" : label.name + ": " + label.GetComponent<SpriteText>().Text);
+				GameObject go = GameObject.Find(string.Join(" ", words, 1, words.Length - 1));
+				SpriteText label = go == null ? null : go.GetComponent<SpriteText>();
+				Console.WriteLine(label == null ? "no such label" : go.name + ": " + label.Text);
 				break;
 			case "pause":
 				Engine.Pause(true);

@@ -4,7 +4,7 @@
 using UnityEngine;
 
 public static class Levels {
-	public static readonly string[] Planes = { "Default", "England", "USA", "Australia", "Germany", "France", "Italy", "Canada", "Japan", "Camo", "Heart", "Flame" };
+	static readonly string[] Planes = { "Default", "England", "USA", "Australia", "Germany", "France", "Italy", "Canada", "Japan", "Camo", "Heart", "Flame" };
 
 	public static void Register() {
 		Prefabs();

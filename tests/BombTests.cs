@@ -69,10 +69,7 @@ public class BombTests {
 	public void AStarDoublesTheNextHitAndAHospitalCostsAHundredAndTheMultiplier() {
 		using (Play play = new Play()) {
 			play.ToGame();
-			for (int level = 0; level < 4; level++) {
-				play.Fly();
-				play.NextLevel();
-			}
+			play.Complete(4);
 			play.Fly();
 			float star = play.Stars[0].transform.position.x;
 			float hospital = play.Blocks.First(block => block.name == "hospital").transform.position.x;

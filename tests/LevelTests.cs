@@ -58,10 +58,7 @@ public class LevelTests {
 	public void AReplayBuildsTheSameBuildingsWithTheLastCompletedScore() {
 		using (Play play = new Play()) {
 			play.ToGame();
-			play.Fly();
-			play.NextLevel();
-			play.Fly();
-			play.NextLevel();
+			play.Complete(2);
 			string heights = Heights(play);
 			play.Do("tap SceneManager PlaneDestroyed", "frames 1");
 			Assert.Empty(play.Blocks);

@@ -57,6 +57,14 @@ public sealed class Play : IDisposable {
 		Do("tap SceneManager NextLevel", "tap SceneManager NextLevelButton", "frames 1");
 	}
 
+	// Flies and completes that many levels, bonus rounds among them.
+	public void Complete(int levels) {
+		for (int level = 0; level < levels; level++) {
+			Fly();
+			NextLevel();
+		}
+	}
+
 	public GameObject Find(string name) {
 		return GameObject.Find(name);
 	}

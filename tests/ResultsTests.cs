@@ -29,10 +29,7 @@ public class ResultsTests {
 	public void AReplayedLevelCreditsOnlyTheCoinsAboveTheLastCredit() {
 		using (Play play = new Play()) {
 			play.ToGame();
-			play.Fly();
-			play.NextLevel();
-			play.Fly();
-			play.NextLevel();
+			play.Complete(2);
 			Assert.Equal(4, CurrencyManager.GetCurrency());
 			play.Do("tap SceneManager PlaneDestroyed");
 			Assert.Equal("4", play.Text("Game Over Coins"));

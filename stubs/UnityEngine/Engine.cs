@@ -16,7 +16,7 @@ namespace UnityEngine {
 		internal static int frameCount;
 		static readonly Dictionary<string, Action> levels = new Dictionary<string, Action>();
 		static readonly Dictionary<string, GameObject> prefabs = new Dictionary<string, GameObject>();
-		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
+		static readonly Dictionary<Tuple<Type, string, int>, MethodInfo> methods = new Dictionary<Tuple<Type, string, int>, MethodInfo>();
 		static List<KeyValuePair<MonoBehaviour, IEnumerator>> routines = new List<KeyValuePair<MonoBehaviour, IEnumerator>>();
 		static List<Action> messages = new List<Action>();
 		static HashSet<Tuple<Collider, Collider>> touching = new HashSet<Tuple<Collider, Collider>>();
@@ -87,28 +87,35 @@ namespace UnityEngine {
 		}
 
 		public static void Pause(bool paused) {
+			Broadcast("OnApplicationPause", paused);
+		}
+
+		public static void Quit() {
+			Broadcast("OnApplicationQuit");
+			PlayerPrefs.Save();
+		}
+
+		// To every live script in the scene.
+		static void Broadcast(string method, params object[] args) {
 			foreach (MonoBehaviour script in Scripts()) {
 				if (Live(script)) {
-					Call(script, "OnApplicationPause", paused);
+					Call(script, method, args);
 				}
 			}
 		}
 
-		public static void Quit() {
-			foreach (MonoBehaviour script in Scripts()) {
-				if (Live(script)) {
-					Call(script, "OnApplicationQuit");
-				}
+		// To every script of one object.
+		static void CallAll(GameObject go, string method, params object[] args) {
+			foreach (MonoBehaviour script in go.components.OfType<MonoBehaviour>().ToArray()) {
+				Call(script, method, args);
 			}
-			PlayerPrefs.Save();
 		}
 
 		// A fresh start of the application for tests: no objects, levels, prefabs, messages, handlers
 		// of plug-in events or loaded PlayerPrefs (they are read again from persistentDataPath).
 		public static void Reset() {
 			foreach (GameObject go in scene.Concat(prefabs.Values.SelectMany(Tree))) {
-				go.destroyed = true;
-				go.components.ForEach(component => component.destroyed = true);
+				MarkDestroyed(go);
 			}
 			scene.Clear();
 			starting.Clear();
@@ -185,7 +192,7 @@ namespace UnityEngine {
 		}
 
 		static MethodInfo Method(Type type, string name, int parameters) {
-			string key = type.FullName + "." + name + "/" + parameters;
+			Tuple<Type, string, int> key = Tuple.Create(type, name, parameters);
 			MethodInfo found;
 			if (!methods.TryGetValue(key, out found)) {
 				for (Type t = type; found == null && t != typeof(MonoBehaviour) && t != null; t = t.BaseType) {
@@ -236,23 +243,19 @@ namespace UnityEngine {
 		// Colliders that begin to overlap, one of them with a Rigidbody, get OnTriggerEnter on both sides.
 		static void Triggers() {
 			Collider[] colliders = scene.SelectMany(go => go.components.OfType<Collider>()).Where(Live).ToArray();
+			bool[] moving = colliders.Select(collider => collider.GetComponent<Rigidbody>() != null).ToArray();
 			HashSet<Tuple<Collider, Collider>> now = new HashSet<Tuple<Collider, Collider>>();
 			for (int i = 0; i < colliders.Length; i++) {
 				for (int j = i + 1; j < colliders.Length; j++) {
-					Collider a = colliders[i], b = colliders[j];
-					if ((a.GetComponent<Rigidbody>() != null || b.GetComponent<Rigidbody>() != null) && a.Overlaps(b)) {
-						now.Add(Tuple.Create(a, b));
+					if ((moving[i] || moving[j]) && colliders[i].Overlaps(colliders[j])) {
+						now.Add(Tuple.Create(colliders[i], colliders[j]));
 					}
 				}
 			}
 			foreach (Tuple<Collider, Collider> pair in now.ToArray()) {
 				if (!touching.Contains(pair) && Live(pair.Item1) && Live(pair.Item2)) {
-					foreach (MonoBehaviour script in pair.Item1.gameObject.components.OfType<MonoBehaviour>().ToArray()) {
-						Call(script, "OnTriggerEnter", pair.Item2);
-					}
-					foreach (MonoBehaviour script in pair.Item2.gameObject.components.OfType<MonoBehaviour>().ToArray()) {
-						Call(script, "OnTriggerEnter", pair.Item1);
-					}
+					CallAll(pair.Item1.gameObject, "OnTriggerEnter", pair.Item2);
+					CallAll(pair.Item2.gameObject, "OnTriggerEnter", pair.Item1);
 				}
 			}
 			touching = now;
@@ -273,14 +276,16 @@ namespace UnityEngine {
 			foreach (Transform child in go.transform.children.ToArray()) {
 				Gone(child.gameObject);
 			}
-			foreach (MonoBehaviour script in go.components.OfType<MonoBehaviour>().ToArray()) {
-				Call(script, "OnDestroy");
-			}
+			CallAll(go, "OnDestroy");
 			go.transform.parent = null;
 			scene.Remove(go);
 			starting.RemoveAll(script => script.gameObject == go);
+			MarkDestroyed(go);
+		}
+
+		static void MarkDestroyed(GameObject go) {
 			go.destroyed = true;
-			go.components.ForEach(c => c.destroyed = true);
+			go.components.ForEach(component => component.destroyed = true);
 		}
 
 		internal static GameObject GameObjectOf(Object obj) {

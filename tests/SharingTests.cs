@@ -35,8 +35,10 @@ public class SharingTests {
 	public void EmailsAndMoreGamesAreShown() {
 		using (Play play = new Play()) {
 			play.Do("tap Email ShareEmail", "tap Email FeedBack", "tap MoreGames Show");
-			Assert.Contains("Email to Your friend here!: Get FREE Paper Glider Bomber for Android!", play.Log);
-			Assert.Contains("Email to support@studio.example: Paper Glider Bomber feedback", play.Log);
+			Assert.Contains("Email to Your friend here!: Get FREE ", play.Log);
+			Assert.Contains(" for Android!\nYou have to check out ", play.Log);
+			Assert.Contains("Email to support@studio.example: ", play.Log);
+			Assert.Contains(" feedback\nLove the app? Any problems?", play.Log);
 			Assert.Contains("Web view: Games by DallaVo http://market.android.com/search?q=Dallavo", play.Log);
 			play.ToGame();
 			play.Do("tap SceneManager PlaneDestroyed", "tap Email InGameEmail");

@@ -111,16 +111,6 @@ public class GameSceneScript : MonoBehaviour {
 			}else{
 				//bonus round variables
 			}		
-			
-			//set replay variables
-			replayVariables.initializedBonusBuildingHeight = initializedBonusBuildingHeight;
-			replayVariables.initializedBuildingHeight = initializedBuildingHeight;
-			replayVariables.initializedHospitalBuildingHeight = initializedHospitalBuildingHeight;
-			replayVariables.numHospitals = numHospitals;
-			replayVariables.numBonusBuildings = numBonusBuildings;
-			replayVariables.maxBuildingHeight = maxBuildingHeight;
-			replayVariables.levelNum = levelNum;
-			
 		}
 		
 		Start();
@@ -151,6 +141,14 @@ public class GameSceneScript : MonoBehaviour {
 		}else{
 			total_buildings = numberOfBuildings + numBonusBuildings + numHospitals;
 			replayVariables.totalNumBuildings = total_buildings;
+			//set replay variables
+			replayVariables.initializedBonusBuildingHeight = initializedBonusBuildingHeight;
+			replayVariables.initializedBuildingHeight = initializedBuildingHeight;
+			replayVariables.initializedHospitalBuildingHeight = initializedHospitalBuildingHeight;
+			replayVariables.numHospitals = numHospitals;
+			replayVariables.numBonusBuildings = numBonusBuildings;
+			replayVariables.maxBuildingHeight = maxBuildingHeight;
+			replayVariables.levelNum = levelNum;
 		}
 		BuildingInfo[] building = new BuildingInfo[total_buildings];
 		

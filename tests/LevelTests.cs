@@ -55,10 +55,20 @@ public class LevelTests {
 	}
 
 	[Fact]
-	public void AReplayBuildsTheSameBuildingsWithTheLastCompletedScore() {
+	public void AReplayOfTheFirstOrALaterLevelBuildsTheSameBuildingsWithTheLastCompletedScore() {
 		using (Play play = new Play()) {
 			play.ToGame();
-			play.Complete(2);
+			string first = Heights(play);
+			for (int replay = 0; replay < 2; replay++) {
+				play.Do("tap SceneManager PlaneDestroyed", "frames 1", "tap SceneObject ReplayLevel", "frames 5");
+				Assert.Equal(first, Heights(play));
+				Assert.False(play.Get<UIPanel>("Next Level panel").IsBroughtIn);
+				play.Fly();
+			}
+			play.NextLevel();
+			Assert.Equal(5, play.Stars.Length);
+			Assert.True(play.Blocks.Length > 22);
+			play.Complete(1);
 			string heights = Heights(play);
 			play.Do("tap SceneManager PlaneDestroyed", "frames 1");
 			Assert.Empty(play.Blocks);

@@ -1,8 +1,9 @@
 /*
  * Wraps the OpenFeint facade for the leaderboard, the achievements and the dashboard, and keeps
- * one controller alive across scene loads. The facade lives in a static field that is created in
- * Start, so the static helpers Init, ReportScore and ViewDashboard work only after the first
- * instance's Start has run. GetHighScores reads leaderboard entries through Android Java objects
+ * the controller of the level last loaded alive across scene loads. The facade lives in a static
+ * field that is created in Start, so the static helpers Init, ReportScore and ViewDashboard work
+ * only after an instance's Start has run.
+ * GetHighScores reads leaderboard entries through Android Java objects
  * and writes one ranked line per entry into the assigned scroll list. Init, ReportScore and
  * ViewDashboard skip their work when running in the editor.
  */
@@ -19,8 +20,8 @@ public class OpenFeintController : MonoBehaviour {
 	private const string leaderboardID = "YOUR_LEADERBOARD_ID";
 	
 	/// <summary>
-	/// Holds the first instance to wake; later copies destroy their whole GameObject, so only one
-	/// controller survives scene loads.
+	/// Holds the latest instance to wake; it destroys the whole GameObject of the one before, so only
+	/// one controller survives scene loads.
 	/// </summary>
 	private static OpenFeintController instance;
 	
@@ -28,15 +29,13 @@ public class OpenFeintController : MonoBehaviour {
 	public UIListItemContainer listContainer;
 	
 	void Awake() {
-		//Only create one OpenFeintController
-		if (instance == null)
+		//Only keep one OpenFeintController, the one of the level being loaded
+		if (instance != null)
 		{
-			instance = this;
-			DontDestroyOnLoad(this);
+			Destroy(instance.gameObject);
 		}
-		else {
-			Destroy(this.gameObject);
-		}
+		instance = this;
+		DontDestroyOnLoad(this);
 	}
 	
 	// Use this for initialization

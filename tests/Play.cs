@@ -1,6 +1,6 @@
 // A test plays the game as a player does, through the host's own levels and commands (example/). Each test
-// is a new install: its own PERSISTENT_DATA_PATH, and the engine and the scripts' static caches as a new
-// process has them. Restart() is the application started again on the same device.
+// is a new install: its own PERSISTENT_DATA_PATH, and the engine, the OpenFeint service and the scripts'
+// static caches as a new process has them. Restart() is the application started again on the same device.
 using System;
 using System.Collections;
 using System.IO;
@@ -30,6 +30,9 @@ public sealed class Play : IDisposable {
 		Engine.Reset();
 		typeof(DallaVo.CurrencyManager).GetField("retrievedCurrency", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
 		((Hashtable)typeof(DallaVo.ShopController).GetField("items", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(DallaVo.ShopController.Instance)).Clear();
+		foreach (FieldInfo field in typeof(OpenFeintFacade).GetFields(BindingFlags.NonPublic | BindingFlags.Static)) {
+			field.SetValue(null, Activator.CreateInstance(field.FieldType));
+		}
 		UnityEngine.Random.seed = 1;
 		Levels.Register();
 		Application.LoadLevel("Menu");

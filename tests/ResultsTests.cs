@@ -103,11 +103,16 @@ public class ResultsTests {
 	}
 
 	[Fact]
-	public void GlobalScoresFillTheListAndTheServiceAnswers() {
+	public void GlobalScoresOfEveryGameFillTheListAndTheServiceAnswers() {
 		using (Play play = new Play()) {
 			play.ToGame();
+			play.Do("tap SceneManager PlaneDestroyed", "tap MainMenu LoadScene", "frames 3");
+			play.ToGame();
+			play.Complete(2);
 			play.Do("tap SceneManager PlaneDestroyed", "tap Leaderboards Global");
-			Assert.Equal("1. Player\t2000", play.Get<UIListItemContainer>("Global 1").GetTextElement("TextThing").Text);
+			Assert.Equal("1. Player\t4000", play.Get<UIListItemContainer>("Global 1").GetTextElement("TextThing").Text);
+			Assert.Equal("2. Player\t2000", play.Get<UIListItemContainer>("Global 2").GetTextElement("TextThing").Text);
+			Assert.Equal(2, play.Log.Split("---- INIT OpenFeint ----").Length);
 			Assert.Null(play.Find("Local 1"));
 			play.Do("tap OpenFeint OpenDashboard", "tap OpenFeint DashboardWithLeaderboard", "tap OpenFeint OpenLeaderboards", "tap OpenFeint OpenAchievements");
 			Assert.Contains("OpenFeint: dashboard\nOpenFeint: dashboard with leaderboard YOUR_LEADERBOARD_ID\nOpenFeint: leaderboards\nOpenFeint: achievements", play.Log);

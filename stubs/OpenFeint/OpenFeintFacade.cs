@@ -38,10 +38,11 @@ public class OpenFeintFacade {
 		public bool isUnlocked;
 	}
 
-	bool initialized, loggedIn;
+	// The service's state lives with the service for the process, not with one facade object.
+	static bool initialized, loggedIn;
+	static Dictionary<string, List<Score>> leaderboards = new Dictionary<string, List<Score>>();
+	static Dictionary<string, bool> achievements = new Dictionary<string, bool>();
 	readonly User player = new User { name = "Player" };
-	readonly Dictionary<string, List<Score>> leaderboards = new Dictionary<string, List<Score>>();
-	readonly Dictionary<string, bool> achievements = new Dictionary<string, bool>();
 
 	public void Init(string appName, string key, string secret, string id, int flags) {
 		initialized = true;

@@ -92,9 +92,12 @@ namespace UnityEngine {
 		}
 
 		public static int GetInt(string key) {
+			return GetInt(key, 0);
+		}
+
+		public static int GetInt(string key, int defaultValue) {
 			int value;
-			Data.ints.TryGetValue(key, out value);
-			return value;
+			return Data.ints.TryGetValue(key, out value) ? value : defaultValue;
 		}
 
 		public static void SetInt(string key, int value) {

@@ -1,5 +1,6 @@
 // Stand-in for Unity's built-in components and engine settings the scripts touch: Camera, Collider (a box
-// in x and y), Rigidbody (a marker), AudioClip, AudioSource (Play logs; playing for one second),
+// in x and y), Rigidbody (a marker), AudioClip, AudioSource (Play logs; playing for one second;
+// a destroyed one cannot be reached),
 // AudioListener, Texture and iPhoneKeyboard's autorotate flags.
 using System;
 
@@ -38,10 +39,14 @@ namespace UnityEngine {
 		float playedAt = float.MinValue;
 
 		public bool isPlaying {
-			get { return Time.time - playedAt < 1; }
+			get {
+				gameObject.Alive();
+				return Time.time - playedAt < 1;
+			}
 		}
 
 		public void Play() {
+			gameObject.Alive();
 			playedAt = Time.time;
 			Debug.Log("Sound: " + name);
 		}

@@ -112,7 +112,7 @@ namespace UnityEngine {
 		}
 
 		// A fresh start of the application for tests: no objects, levels, prefabs, messages, handlers
-		// of plug-in events or loaded PlayerPrefs (they are read again from persistentDataPath).
+		// of plug-in events or loaded PlayerPrefs (they are read again from persistentDataPath); full volume.
 		public static void Reset() {
 			foreach (GameObject go in scene.Concat(prefabs.Values.SelectMany(Tree))) {
 				MarkDestroyed(go);
@@ -127,6 +127,7 @@ namespace UnityEngine {
 			touching.Clear();
 			loading = null;
 			frameCount = 0;
+			AudioListener.volume = 1;
 			PlayerPrefs.Reload();
 			foreach (Type type in typeof(Engine).Assembly.GetTypes()) {
 				foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)) {

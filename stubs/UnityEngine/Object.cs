@@ -116,7 +116,7 @@ namespace UnityEngine {
 		}
 
 		// As in Unity, a destroyed object's components cannot be reached.
-		void Alive() {
+		internal void Alive() {
 			if (destroyed) {
 				throw new MissingReferenceException("The object of type 'GameObject' has been destroyed but you are still trying to access it: " + name);
 			}

@@ -5,6 +5,7 @@ public class AbombFullscreenExplosionScript : MonoBehaviour {
 	public PackedSprite sprite;
 	GameObject sceneManager;
 	int animFrame = 0;
+	bool cityDamaged = false;
 	
 	// Use this for initialization
 	void Start () {
@@ -21,7 +22,8 @@ public class AbombFullscreenExplosionScript : MonoBehaviour {
 			Destroy(gameObject);
 			sceneManager.GetComponent<SceneManager>().NextLevel();
 		}
-		if(animFrame == 15) {
+		if(animFrame >= 15 && !cityDamaged) {
+			cityDamaged = true;
 			GameObject[] gameObjects = GameObject.FindGameObjectsWithTag ("BuildingMiddle");
 			foreach(GameObject go in gameObjects) {
 				Destroy(go);

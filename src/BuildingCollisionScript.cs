@@ -19,7 +19,7 @@ public class BuildingCollisionScript : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// Singleton bomb sounds
-		if (bombExplosionSounds == null) {
+		if (bombExplosionSounds == null || bombExplosionSounds[0] == null) {
 			bombExplosionSounds = new AudioSource[NUM_BOMB_SOUNDS];
 			for (int i = 0; i < NUM_BOMB_SOUNDS; i++) {
 				bombExplosionSounds[i] = GameObject.Find("bomb blast "+ (i + 1)).GetComponent<AudioSource>();
@@ -84,7 +84,7 @@ public class BuildingCollisionScript : MonoBehaviour {
 				}
 			} else {
 				sceneManager.GetComponent<SceneManager>().blockDestroyed(buildingName);
-				cameraView.GetComponent<GUIScript>().Points(pointsAwarded);
+				if(!bonusRound) cameraView.GetComponent<GUIScript>().Points(pointsAwarded);
 			}
 		}
 		//else if its an atomic bomb
@@ -106,7 +106,7 @@ public class BuildingCollisionScript : MonoBehaviour {
 				}
 			} else {
 				sceneManager.GetComponent<SceneManager>().blockDestroyed(buildingName);
-				cameraView.GetComponent<GUIScript>().Points(pointsAwarded);
+				if(!bonusRound) cameraView.GetComponent<GUIScript>().Points(pointsAwarded);
 			}
 		}
 		//Else its a bomb

@@ -247,7 +247,7 @@ public class GUIScript : MonoBehaviour {
 		}
 			
 		
-		return heightBonus + nomissValue + points - hospitalPenalty;
+		return heightBonus + NoMissBonus() + points;
 	}
 	
 	public void updateScore(int score) {

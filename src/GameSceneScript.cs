@@ -92,8 +92,10 @@ public class GameSceneScript : MonoBehaviour {
 					initializedBuildingHeight++;	
 					initializedBonusBuildingHeight++;	
 					initializedHospitalBuildingHeight++;	
-					numHospitals++;
-					numBonusBuildings++;
+					if(numHospitals < 11)
+						numHospitals++;
+					if(numBonusBuildings < 11)
+						numBonusBuildings++;
 					if(maxBuildingHeight < 11)
 						maxBuildingHeight++;
 				}else if(levelNum==1){

@@ -16,6 +16,7 @@ public class SoundOnScript : MonoBehaviour
         {
             soundButton.SetToggleState(0);
         }
+        AudioListener.volume = PlayerPrefs.GetInt("sound_on", 1);
 	}
 
 

@@ -30,13 +30,14 @@ public class TweetButtonScript : MonoBehaviour
 
         TwitterAndroidManager.loginDidFailEvent += (error) =>
         {
-
+            loadingShiz = false;
             print("twitter login failed: " + error);
         };
 
 
         TwitterAndroidManager.requestSucceededEvent += (result) =>
         {
+            loadingShiz = false;
             print("twitter post successful");
         };
 
@@ -44,6 +45,7 @@ public class TweetButtonScript : MonoBehaviour
         // fired when there is an error when posting the update
         TwitterAndroidManager.requestFailedEvent += (error) =>
         {
+            loadingShiz = false;
             print("twitter post failed: " + error);
         };
 
@@ -64,7 +66,6 @@ public class TweetButtonScript : MonoBehaviour
     public void Post()
 	{
         Debug.Log("Twitter Post");
-        TwitterAndroid.showLoginDialog();
         loadingShiz = true;
 		print("Post twitter");
 		if (!TwitterAndroid.isLoggedIn())

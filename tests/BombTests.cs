@@ -86,6 +86,9 @@ public class BombTests {
 			play.Do("frames 1");
 			Assert.Equal("Score: " + (score - 100) + " x1", play.Text("Score"));
 			Assert.Contains("Sound: hospital hit", play.Log);
+			GUIScript gui = play.Get<GUIScript>("Camera");
+			play.Do("tap SceneManager PlaneDestroyed");
+			Assert.Equal("" + (score - 100 + gui.HeightBonus() + gui.NoMissBonus()), play.Text("Game Over Total"));
 		}
 	}
 
@@ -128,27 +131,33 @@ public class BombTests {
 				ShopController.Instance.purchasedItem(item).quantity = 2;
 			}
 			play.ToGame();
+			play.Do("tap MainMenu LoadScene", "frames 3");
+			play.ToGame();
 			play.Fly();
 			play.Until(() => play.Plane.x > 200);
+			// The buster's hits are the first of a game played after a return to the menu.
+			float column = play.Blocks.Select(block => block.transform.position.x).OrderBy(x => Math.Abs(x - play.Plane.x)).First();
+			play.Do("tap Camera Buster");
+			Assert.Equal("1", play.Text("Buster Quantity"));
+			play.Until(() => play.Blocks.All(block => block.transform.position.x != column), 60);
+			Assert.Contains("Sound: bomb blast", play.Log);
+
 			int blocks = play.Blocks.Length;
 			play.Do("tap Camera Cluster");
 			Assert.Equal("1", play.Text("Cluster Quantity"));
 			play.Until(() => play.Blocks.Length == blocks - 3, 60);
 
-			float column = play.Blocks.Select(block => block.transform.position.x).OrderBy(x => Math.Abs(x - play.Plane.x)).First();
-			play.Do("tap Camera Buster");
-			Assert.Equal("1", play.Text("Buster Quantity"));
-			play.Until(() => play.Blocks.All(block => block.transform.position.x != column), 60);
-
 			play.Do("tap Camera Missiles");
 			Assert.Equal("1", play.Text("Missiles Quantity"));
 			Assert.NotNull(play.Find("Missile(Clone)"));
 
+			// An explosion drawn at 15 frames a second shows each frame for two game frames.
+			((PackedSprite)Resources.Load("Abomb Fullscreen Explosion", typeof(PackedSprite))).animations[0].framerate = 15;
 			play.Do("tap Camera Abomb");
 			Assert.Equal("1", play.Text("Abomb Quantity"));
 			play.Until(() => play.Get<UIPanel>("Next Level panel").IsBroughtIn, 200);
 			Assert.Empty(play.Blocks);
-			Assert.NotNull(play.Find("DamagedCity(Clone)"));
+			Assert.Single(GameObject.FindGameObjectsWithTag("DamagedCity"));
 			Assert.Null(play.Find("Abomb Fullscreen Explosion(Clone)"));
 			Assert.Equal(1, ShopController.Instance.purchasedItem("abomb").quantity);
 		}

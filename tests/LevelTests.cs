@@ -27,6 +27,9 @@ public class LevelTests {
 			play.NextLevel();
 			Assert.Equal(2, play.Stars.Length);
 			Assert.Equal(4, play.Blocks.Count(block => block.name == "hospital"));
+			play.Complete(20);
+			Assert.Equal(22, play.Blocks.Select(block => block.transform.position.x).Distinct().Count());
+			Assert.Equal(11, play.Stars.Length);
 		}
 	}
 

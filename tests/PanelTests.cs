@@ -37,6 +37,7 @@ public class PanelTests {
 	public void TheSoundToggleShowsTheStoredStateAndFlipsIt() {
 		using (Play play = new Play()) {
 			Assert.Equal(1, play.Get<UIStateToggleBtn>("Sound").StateNum);
+			Assert.Equal(1, AudioListener.volume);
 			play.Do("tap Sound ChangeState");
 			Assert.Equal(1, PlayerPrefs.GetInt("sound_on"));
 			Assert.Equal(1, AudioListener.volume);
@@ -46,6 +47,11 @@ public class PanelTests {
 			PlayerPrefs.Save();
 			play.Restart();
 			Assert.Equal(0, play.Get<UIStateToggleBtn>("Sound").StateNum);
+			play.Do("tap Sound ChangeState");
+			PlayerPrefs.Save();
+			play.Restart();
+			Assert.Equal(1, play.Get<UIStateToggleBtn>("Sound").StateNum);
+			Assert.Equal(0, AudioListener.volume);
 		}
 	}
 }

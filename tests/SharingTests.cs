@@ -9,8 +9,11 @@ public class SharingTests {
 			Assert.Contains("Twitter login dialog", play.Log);
 			Assert.Contains("Tweet: Blow up the buildings before you crash", play.Log);
 			Assert.DoesNotContain("Alert", play.Log);
-			play.Do("tap Tweet Post", "tap Tweet Logout");
+			play.Do("tap Tweet Post", "frames 2");
+			Assert.Equal(2, play.Log.Split("Twitter login dialog").Length);
 			Assert.Contains("Tweet: im posting this from Unity", play.Log);
+			Assert.Equal(400, play.Find("Twitter Loading").transform.position.x);
+			play.Do("tap Tweet Logout");
 			Assert.Contains("Twitter logout", play.Log);
 			play.ToGame();
 			play.Do("tap Twitter PostInGame", "frames 2");

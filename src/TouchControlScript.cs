@@ -133,8 +133,6 @@ public class TouchControlScript : MonoBehaviour
         DallaVo.PurchasedItem itemMissile = DallaVo.ShopController.Instance.purchasedItem("missiles");
 
         int quantitynumber = (int)itemMissile.quantity;
-        
-        missileSound.Play();
 
         if (endLevel == false && quantitynumber > 0)
         {
@@ -145,6 +143,7 @@ public class TouchControlScript : MonoBehaviour
             else
             {
                 print("Missiles!!!!!!!");
+                missileSound.Play();
                 itemMissile.quantity = quantitynumber-1; //ITEM-1 
 
                 missilesQuantityLabel.Text = "" + (int)itemMissile.quantity;

@@ -73,10 +73,16 @@ namespace DallaVo {
 			Hashtable deserializedProperties = new Hashtable();
 			
 			Stream stream = File.Open(path, FileMode.Open);
-			BinaryFormatter bFormatter = new BinaryFormatter();
-			bFormatter.Binder = new VersionDeserializationBinder();
-			deserializedProperties = (Hashtable)bFormatter.Deserialize(stream);
-			stream.Close();
+			try
+			{
+				BinaryFormatter bFormatter = new BinaryFormatter();
+				bFormatter.Binder = new VersionDeserializationBinder();
+				deserializedProperties = (Hashtable)bFormatter.Deserialize(stream);
+			}
+			finally
+			{
+				stream.Close();
+			}
 			
 			return deserializedProperties;
 		}

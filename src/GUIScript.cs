@@ -243,7 +243,7 @@ public class GUIScript : MonoBehaviour {
 			if(bonusRound && bombingScore < 5000) {
 				bombingScore = 0;
 			}
-			return bombingScore + points;
+			return points;
 		}
 			
 		

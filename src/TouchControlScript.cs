@@ -205,6 +205,7 @@ public class TouchControlScript : MonoBehaviour
 
     public void Replay()
     {
+        ResetBombs();
         Instructions();
     }
     

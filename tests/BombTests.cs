@@ -98,6 +98,7 @@ public class BombTests {
 			play.ToGame();
 			play.Fly();
 			play.NextLevel();
+			int total = int.Parse(play.Text("Level Total"));
 			play.Fly();
 			foreach (GameObject star in play.Stars) {
 				play.BombOver(star.transform.position.x);
@@ -105,6 +106,7 @@ public class BombTests {
 			play.Until(() => play.Get<UIPanel>("Next Level panel").IsBroughtIn);
 			Assert.Empty(play.Stars);
 			Assert.Equal("5000", play.Text("Level Bonus Score"));
+			Assert.Equal("" + (total + 5000), play.Text("Level Total"));
 			Assert.NotNull(play.Find("Bonus Complete Title"));
 			Assert.False(play.Get<PackedSprite>("Got Bonus").hidden);
 			Assert.Contains("Sound: bonus", play.Log);

@@ -66,7 +66,9 @@ public class LevelTests {
 				play.Do("tap SceneManager PlaneDestroyed", "frames 1", "tap SceneObject ReplayLevel", "frames 5");
 				Assert.Equal(first, Heights(play));
 				Assert.False(play.Get<UIPanel>("Next Level panel").IsBroughtIn);
+				Assert.Equal(1, play.Get<PackedSprite>("Bomb Icon 1").color.a);
 				play.Fly();
+				play.Do("tap Camera normalBomb", "frames 1");
 			}
 			play.NextLevel();
 			Assert.Equal(5, play.Stars.Length);

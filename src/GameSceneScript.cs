@@ -66,8 +66,8 @@ public class GameSceneScript : MonoBehaviour {
 		
 		replayLevel = true;
 				
-		cam.GetComponent<GUIScript>().Replay();
 		Level();
+		cam.GetComponent<GUIScript>().Replay();
 	}
 	
 	public void Level()

@@ -82,6 +82,9 @@ public class LevelTests {
 			Assert.Equal("Score: 2000 x1", play.Text("Score"));
 			Assert.True(play.Get<UIPanel>("In Game Panel").IsBroughtIn);
 			Assert.NotNull(play.Find("Instructions(Clone)"));
+			play.Complete(1);
+			play.Do("tap SceneManager PlaneDestroyed", "frames 1", "tap SceneObject ReplayLevel", "frames 1");
+			Assert.NotNull(play.Find("Powerups"));
 		}
 	}
 

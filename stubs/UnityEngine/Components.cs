@@ -1,7 +1,6 @@
 // Stand-in for Unity's built-in components and engine settings the scripts touch: Camera, Collider (a box
-// in x and y), Rigidbody (a marker), AudioClip, AudioSource (Play logs; playing for one second;
-// a destroyed one cannot be reached),
-// AudioListener, Texture and iPhoneKeyboard's autorotate flags.
+// in x and y), Rigidbody (a marker), AudioClip, AudioSource (Play logs; playing for one second; a destroyed
+// one cannot be reached), AudioListener, Texture and iPhoneKeyboard's autorotate flags.
 using System;
 
 namespace UnityEngine {

@@ -77,7 +77,7 @@ public class BuildingCollisionScript : MonoBehaviour {
 			string buildingName = name;
 			
 			PackedSprite b = (PackedSprite) gameObject.GetComponent("PackedSprite");
-			if((int) b.GetCurAnim().index == 8) {
+			if(b.GetCurAnim().index == 8) {
 				if(!bonusRound) {
 					cameraView.GetComponent<GUIScript>().DeductMultiplier();
 					cameraView.GetComponent<GUIScript>().PointsDeducted(hospitalDeduction);
@@ -99,7 +99,7 @@ public class BuildingCollisionScript : MonoBehaviour {
 			string buildingName = name;
 			
 			PackedSprite b = (PackedSprite) gameObject.GetComponent("PackedSprite");
-			if((int) b.GetCurAnim().index == 8) {
+			if(b.GetCurAnim().index == 8) {
 				if(!bonusRound) {
 					cameraView.GetComponent<GUIScript>().DeductMultiplier();
 					cameraView.GetComponent<GUIScript>().PointsDeducted(hospitalDeduction);
@@ -138,7 +138,7 @@ public class BuildingCollisionScript : MonoBehaviour {
 			string buildingName = name;
 			
 			PackedSprite b = (PackedSprite) gameObject.GetComponent("PackedSprite");
-			if((int) b.GetCurAnim().index == 8) {
+			if(b.GetCurAnim().index == 8) {
 				if(!bonusRound) {
 					cameraView.GetComponent<GUIScript>().DeductMultiplier();
 					cameraView.GetComponent<GUIScript>().PointsDeducted(hospitalDeduction);

@@ -200,8 +200,8 @@ public class GameSceneScript : MonoBehaviour {
 		if(!bonusRound){
 			for(int i=0; i < 100; i ++)
 			{
-				int buildingNumber1 = (int)Random.Range(0, numberOfBuildings); 
-				int buildingNumber2 = (int)Random.Range(0, numberOfBuildings); 
+				int buildingNumber1 = Random.Range(0, numberOfBuildings); 
+				int buildingNumber2 = Random.Range(0, numberOfBuildings); 
 			
 				//its ok the shadow buildings are stacked here too
 				if( building[buildingNumber1].height >= 2 
@@ -214,8 +214,8 @@ public class GameSceneScript : MonoBehaviour {
 		}else{
 			for(int i=0; i < 100; i ++)
 			{
-				int buildingNumber1 = (int)Random.Range(0, total_buildings); 
-				int buildingNumber2 = (int)Random.Range(0, total_buildings); 
+				int buildingNumber1 = Random.Range(0, total_buildings); 
+				int buildingNumber2 = Random.Range(0, total_buildings); 
 			
 				//its ok the shadow buildings are stacked here too
 				if( building[buildingNumber1].height >= 3 
@@ -254,8 +254,8 @@ public class GameSceneScript : MonoBehaviour {
 		if(bonusRound){
 			for(int i=0; i < 100; i ++)
 			{
-				int buildingNumber1 = (int)Random.Range(0, bonusRoundTargets); 
-				int buildingNumber2 = (int)Random.Range(0, bonusRoundTargets+bonusRoundHospitals-1); 
+				int buildingNumber1 = Random.Range(0, bonusRoundTargets); 
+				int buildingNumber2 = Random.Range(0, bonusRoundTargets+bonusRoundHospitals-1); 
 			
 				//swap the Info in the building array;
 				BuildingInfo[] temp = new BuildingInfo[3];
@@ -267,8 +267,8 @@ public class GameSceneScript : MonoBehaviour {
 		}else if(numberOfBuildings != total_buildings){
 			for(int i=0; i < 100; i ++)
 			{
-				int buildingNumber1 = (int)Random.Range(numberOfBuildings, (total_buildings-1)); 
-				int buildingNumber2 = (int)Random.Range(0, total_buildings); 
+				int buildingNumber1 = Random.Range(numberOfBuildings, (total_buildings-1)); 
+				int buildingNumber2 = Random.Range(0, total_buildings); 
 			
 				//swap the Info in the building array;
 				BuildingInfo[] temp = new BuildingInfo[3];
@@ -353,7 +353,7 @@ public class GameSceneScript : MonoBehaviour {
 							(Resources.Load("Star", typeof(PackedSprite)));
 						packedStarSpritePtr.transform.position = new Vector3(
 							basepos.x + blockX * scaleBy * i,
-							basepos.y + blockY * scaleBy *  j + 16 * scaleBy + 32 * scaleBy, blockZ-(float)5);
+							basepos.y + blockY * scaleBy *  j + 16 * scaleBy + 32 * scaleBy, blockZ-5);
 						packedStarSpritePtr.transform.localScale = new Vector3(scaleBy,scaleBy,1);
 					}
 				}

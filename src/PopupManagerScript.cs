@@ -114,7 +114,7 @@ public class PopupManagerScript : MonoBehaviour {
 		// The cost is the unit price times the quantity: 3 cluster bombs cost 75 coins.
 		if(DallaVo.CurrencyManager.CanSpendCurrency(productCost * quantity)){
 			
-			DallaVo.PurchasedItem purchase = DallaVo.SingletonBase<DallaVo.ShopController>.Instance.purchasedItem(prefString);
+			DallaVo.PurchasedItem purchase = DallaVo.ShopController.Instance.purchasedItem(prefString);
 			int currentAmount = (int)purchase.quantity;
 			int finalAmount = currentAmount + quantity;
 			

@@ -16,10 +16,10 @@ public class QuantityLabelsScript : MonoBehaviour {
 	DallaVo.PurchasedItem missiles;
 
 	void Start () {
-		abomb = DallaVo.SingletonBase<DallaVo.ShopController>.Instance.purchasedItem("abomb");
-		cluster = DallaVo.SingletonBase<DallaVo.ShopController>.Instance.purchasedItem("cluster");
-		buster = DallaVo.SingletonBase<DallaVo.ShopController>.Instance.purchasedItem("buster");
-		missiles = DallaVo.SingletonBase<DallaVo.ShopController>.Instance.purchasedItem("missiles");
+		abomb = DallaVo.ShopController.Instance.purchasedItem("abomb");
+		cluster = DallaVo.ShopController.Instance.purchasedItem("cluster");
+		buster = DallaVo.ShopController.Instance.purchasedItem("buster");
+		missiles = DallaVo.ShopController.Instance.purchasedItem("missiles");
 		
 		Refresh();
 	}

@@ -318,7 +318,7 @@ public class SceneManager : MonoBehaviour
         {
             Destroy(star);
         };
-        sceneScript.GetComponent<GameSceneScript>().Level();//Generate New Level
+        sceneScript.Level();//Generate New Level
         PubStart();
         cameraView.GetComponent<GUIScript>().PubStart();
         cameraView.GetComponent<TouchControlScript>().ResetBombs();

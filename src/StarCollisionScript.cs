@@ -53,7 +53,7 @@ public class StarCollisionScript : MonoBehaviour
 		{
             explosionSound.Play();
             
-			Instantiate(Resources.Load("Star Explosion"), transform.gameObject.transform.position, Quaternion.identity);
+			Instantiate(Resources.Load("Star Explosion"), transform.position, Quaternion.identity);
             if (bonusRound)
             {
                 cameraView.GetComponent<GUIScript>().StarCounter();//GUIScript counts the number of destroyed buildings

@@ -89,8 +89,7 @@ namespace DallaVo {
 		
 		public static bool getSecureBool(string key)
 		{
-			int num = 0;
-			num = PlayerPrefs.GetInt(key);
+			int num = PlayerPrefs.GetInt(key);
 			if (num > 0)
 			{
 				return true;
@@ -101,8 +100,7 @@ namespace DallaVo {
 		
 		public static void setSecureBool(string key, bool value)
 		{
-			int num = 0;
-			num = ((value) ?  1 : 0);
+			int num = value ? 1 : 0;
 			PlayerPrefs.SetInt(key, num);
 		}
 		
